@@ -55,7 +55,7 @@ namespace System.Management
             {
                 { "PNPDeviceID", Path.GetFileName(path) },
                 { "DeviceID", path }
-            })).ToList();
+            }));
         }
 
         public void Dispose()
