@@ -161,8 +161,8 @@ namespace SocialAlarmClockConfig
         private void OnSerialReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // DataReceived fires on a worker thread, so the read and the log update are marshalled
-            // to the UI thread.
-            Invoke(new Action(() =>
+            // to the UI thread without waiting, as Close waits for that thread.
+            BeginInvoke(new Action(() =>
             {
                 string data = SerialRead();
             }));
@@ -182,7 +182,7 @@ namespace SocialAlarmClockConfig
         // Send keystrokes to the device
         private void textSend_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == '\r')
+            if (e.KeyChar == '\r' && _serial != null)
             {
                 SerialWrite(textSend.Text);
                 textSend.Text = "";

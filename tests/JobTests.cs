@@ -117,6 +117,9 @@ namespace SocialAlarmClockConfig.Tests
         [Fact]
         public void ConsoleSendsTheTypedLine()
         {
+            Type("before connecting");
+            Assert.Equal("", Find("textLog").Text);
+
             Connect();
             Type("hello");
 
@@ -132,12 +135,13 @@ namespace SocialAlarmClockConfig.Tests
             Type("!");
             WaitForClock("< !");
 
-            // Mono never raises DataReceived: raise it from a worker thread, as .NET Framework does
+            // Mono never raises DataReceived: raise it from a worker thread, as .NET Framework does,
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", Hidden, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
             object args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Hidden, null, new object[] { SerialData.Chars }, null);
+            // and let the UI thread wait for that thread, as Close does
             Task received = Task.Run(() => raise.Invoke(Serial, new[] { args }));
-            while (!received.IsCompleted) Application.DoEvents();
-            received.Wait();
+            Assert.True(received.Wait(5000));
+            Application.DoEvents();
 
             Assert.EndsWith(">!\r\nClock console\r\n", Find("textLog").Text);
         }
