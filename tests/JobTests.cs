@@ -135,10 +135,10 @@ namespace SocialAlarmClockConfig.Tests
             Type("!");
             WaitForClock("< !");
 
-            // Mono never raises DataReceived: raise it from a worker thread, as .NET Framework does,
+            // Mono never raises DataReceived: raise it from a worker thread, as .NET Framework does
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", Hidden, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
             object args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Hidden, null, new object[] { SerialData.Chars }, null);
-            // and let the UI thread wait for that thread, as Close does
+            // The UI thread waits for that thread, as Close does
             Task received = Task.Run(() => raise.Invoke(Serial, new[] { args }));
             Assert.True(received.Wait(5000));
             Application.DoEvents();
