@@ -164,7 +164,7 @@ namespace SocialAlarmClockConfig
             // to the UI thread without waiting, as Close waits for that thread.
             BeginInvoke(new Action(() =>
             {
-                string data = SerialRead();
+                SerialRead();
             }));
         }
 
