@@ -191,7 +191,7 @@ namespace SocialAlarmClockConfig
             this.butAdvanced.TabIndex = 12;
             this.butAdvanced.Text = "Advanced >>";
             this.butAdvanced.UseVisualStyleBackColor = true;
-            this.butAdvanced.Click += new System.EventHandler(this.butAdvancedClick);
+            this.butAdvanced.Click += new System.EventHandler(this.butAdvanced_Click);
             // 
             // textSend
             // 

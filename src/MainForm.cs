@@ -174,7 +174,7 @@ namespace SocialAlarmClockConfig
             textLog.AppendText(message + "\r\n");
         }
 
-        private void butAdvancedClick(object sender, EventArgs e)
+        private void butAdvanced_Click(object sender, EventArgs e)
         {
             Width = 828;
         }
